@@ -102,14 +102,15 @@ public class PlayerCode : MonoBehaviour
         losePnl = false;
 
         pssngr1 = false;
+        lvl5win = false;
+        fuelKaMinMap = false;
         colision = GameObject.Find("collisions").GetComponent<Text>();
         collisions = 0;
         // The crash limits here must match the thresholds in OnCollisionEnter: levels 1 to 5 allow
-        // 5, level 6 allows 3, level 7 and above allow 1. For "lvl" 0 the text is the count
-        // followed by "0 / 0", so it reads "00 / 0".
+        // 5, level 6 allows 3, level 7 and above allow 1. For "lvl" 0 the text reads "0 / 0".
         if (PlayerPrefs.GetInt("lvl") == 0)
         {
-            colision.text = collisions.ToString() + "0 / 0";
+            colision.text = collisions.ToString() + " / 0";
         }
         if (PlayerPrefs.GetInt("lvl") > 0 && PlayerPrefs.GetInt("lvl") <= 5)
         {
@@ -803,10 +804,9 @@ public class PlayerCode : MonoBehaviour
         }
 
         // minutes and seconds are taken from timerCount before this frame's change, so the label
-        // lags the counter by one frame. Seconds are rounded, not floored, so 59.6 s left shows as
-        // "00:60" rather than "01:00".
+        // lags the counter by one frame. Both are floored, so 59.6 s left shows as "00:59".
         var minutes = Mathf.Floor(timerCount / 60);
-        var seconds = Mathf.RoundToInt(timerCount % 60);
+        var seconds = Mathf.Floor(timerCount % 60);
         if (PlayerPrefs.GetInt("lvl") == 0)
         {
             timerCount += Time.deltaTime;
