@@ -21,6 +21,7 @@ public static class Game
     public static playUI ui;
     public static PlayerCode player;
     public static GameObject bus;
+    public static MapCanvasController minimap;
 
     /// <summary>
     /// The contacts that each level needs, in order; a passenger then walks to the bus ("larki").
@@ -76,13 +77,13 @@ public static class Game
             Fill(player);
             bus.AddComponent<changeColor>();
 
-            var map = new GameObject("minimap").AddComponent<MapCanvasController>();
-            map.playerTransform = bus.transform;
-            map.innerMap = new GameObject("innerMap", typeof(RectTransform), typeof(Image)).AddComponent<InnerMap>();
-            map.innerMap.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 200);
-            map.markerGroup = new GameObject("markerGroup", typeof(RectTransform)).AddComponent<MarkerGroup>();
-            map.mapArrow = new GameObject("mapArrow", typeof(RectTransform), typeof(Image)).AddComponent<MapArrow>();
-            map.markers = objects.Values.Select(o => o.GetComponent<MapMarker>()).Where(m => m).ToArray();
+            minimap = new GameObject("minimap").AddComponent<MapCanvasController>();
+            minimap.playerTransform = bus.transform;
+            minimap.innerMap = new GameObject("innerMap", typeof(RectTransform), typeof(Image)).AddComponent<InnerMap>();
+            minimap.innerMap.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 200);
+            minimap.markerGroup = new GameObject("markerGroup", typeof(RectTransform)).AddComponent<MarkerGroup>();
+            minimap.mapArrow = new GameObject("mapArrow", typeof(RectTransform), typeof(Image)).AddComponent<MapArrow>();
+            minimap.markers = objects.Values.Select(o => o.GetComponent<MapMarker>()).Where(m => m).ToArray();
         }
     }
 
@@ -163,8 +164,7 @@ public static class Game
         if (SceneManager.GetActiveScene().name == "mainMenu")
             return $"menu shows: {Shown(k => !k.StartsWith("mainMenuS"))}; \"bus\" {PlayerPrefs.GetInt("bus")}, \"sound\" {PlayerPrefs.GetInt("sound")}";
         string text(string name) => GameObject.Find(name).GetComponent<Text>().text;
-        var markers = objects.Where(o => o.Value.GetComponent<MapMarker>()?.isActive == true)
-            .Select(o => o.Key + " at " + o.Value.GetComponent<MapMarker>().markerImage.transform.localPosition);
+        var markers = minimap.markers.Where(m => m.isActive).Select(m => m.gameObject.name + " at " + m.markerImage.transform.localPosition);
         return $"crashes {text("collisions")}, timer {text("timer")}, fuel {player.slidr.value:0.0}, camera {Shown(k => k.StartsWith("cam") || k == "rccCam")}, "
             + $"map marker {string.Join(" ", markers)}, win {objects["WinPanel"].activeSelf}, lose {objects["losepanel"].activeSelf}, \"level\" {PlayerPrefs.GetInt("level")}";
     }
