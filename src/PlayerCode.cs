@@ -819,8 +819,9 @@ public class PlayerCode : MonoBehaviour
             timerCount -= Time.deltaTime;
             if (timerCount <= 0)
             {
-                // losePnl makes the lose panel open only once when time runs out. Later frames
-                // keep lowering timerCount below zero, and the label then shows negative values.
+                // timerCount is held at 0, so the label stays "00:00"; losePnl makes the lose
+                // panel open only once when time runs out.
+                timerCount = 0;
                 if (losePnl == false)
                 {
                     losepanel.SetActive(true);

@@ -264,12 +264,14 @@ public class playUI : MonoBehaviour
                 PlayerCode.pssngr1 = false;
             }
         }
-        // In levels with several flags, later blocks run last each frame, so they win when flags
-        // conflict over rccCam and the constraints.
+        // In levels with several flags, only the first block's else hands control back; the later
+        // ones only switch their own camera off, so they don't free the bus while an earlier
+        // passenger boards.
         if (PlayerPrefs.GetInt("lvl") == 3)
         {
             if (PlayerCode.l3minMap)
             {
+                pointlvl3_1.GetComponent<MapMarker>().isActive = false;
                 pointlvl3_2.GetComponent<MapMarker>().isActive = true;
             }
             if (PlayerCode.l3minMap_1)
@@ -289,8 +291,6 @@ public class playUI : MonoBehaviour
                 rccCam.SetActive(true);
                 rb.constraints = RigidbodyConstraints.None;
             }
-            // The pssngr3 block runs after pssngr2, so its else branch unfreezes the bus even
-            // while pssngr2 is set.
             if (PlayerCode.pssngr3)
             {
                 camlvl3_1.SetActive(true);
@@ -299,9 +299,7 @@ public class playUI : MonoBehaviour
             }
             else
             {
-                rccCam.SetActive(true);
                 camlvl3_1.SetActive(false);
-                rb.constraints = RigidbodyConstraints.None;
 
             }
         }
@@ -335,8 +333,6 @@ public class playUI : MonoBehaviour
             else
             {
                 camlvl4_1.SetActive(false);
-                rccCam.SetActive(true);
-                rb.constraints = RigidbodyConstraints.None;
             }
             if (PlayerCode.pssngr3)
             {
@@ -349,8 +345,6 @@ public class playUI : MonoBehaviour
             else
             {
                 camlvl4_2.SetActive(false);
-                rccCam.SetActive(true);
-                rb.constraints = RigidbodyConstraints.None;
             }
         }
         if (PlayerPrefs.GetInt("lvl") == 5)
@@ -387,8 +381,6 @@ public class playUI : MonoBehaviour
                 if (!PlayerCode.lvl5win)
                 {
                     camlvl5_2.SetActive(false);
-                    rccCam.SetActive(true);
-                    rb.constraints = RigidbodyConstraints.None;
                 }
             }
             if (PlayerCode.fuelKaMinMap)
@@ -468,9 +460,7 @@ public class playUI : MonoBehaviour
             else
             {
                 camlvl91.SetActive(false);
-                // This branch turns rccCam off, unlike the other levels, but the pssngr2 block
-                // below usually turns it back on in the same frame.
-                rccCam.SetActive(false);
+                rccCam.SetActive(true);
                 rb.constraints = RigidbodyConstraints.None;
             }
             if (PlayerCode.pssngr2)
@@ -484,8 +474,6 @@ public class playUI : MonoBehaviour
             else
             {
                 camlvl92.SetActive(false);
-                rccCam.SetActive(true);
-                rb.constraints = RigidbodyConstraints.None;
             }
             if (PlayerCode.pssngr3)
             {
@@ -498,8 +486,6 @@ public class playUI : MonoBehaviour
             else
             {
                 camlvl93.SetActive(false);
-                rccCam.SetActive(true);
-                rb.constraints = RigidbodyConstraints.None;
             }
 
         }

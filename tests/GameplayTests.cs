@@ -66,8 +66,9 @@ public class GameplayTests : EngineTest
         Engine.Frame(0.02f);
         Assert.True(O("losepanel").activeSelf);
         O("losepanel").SetActive(false);
-        Engine.Frame(0.02f);
+        Game.Run(1);
         Assert.False(O("losepanel").activeSelf);
+        Assert.Equal("00:00", Label("timer"));
     }
 
     [Fact]
@@ -106,6 +107,26 @@ public class GameplayTests : EngineTest
         Assert.False(PlayerCode.pssngr1 || walker.activeSelf || O("camLvl2").activeSelf);
         Assert.True(O("rccCam").activeSelf);
         Assert.Equal(RigidbodyConstraints.None, Constraints);
+    }
+
+    [Fact]
+    public void EachPickupOfALevelWithSeveralPassengersHoldsTheBusWithOnlyItsCamera()
+    {
+        foreach (var (level, tag, camera) in new[] { (3, "pasngr1", "camlvl3"), (4, "pasngr1", "camlvl4"), (4, "pssngr3", "camlvl4_1"),
+            (5, "pasngr1", "camlvl5_1"), (9, "pasngr1", "camlvl91"), (9, "pssngr3", "camlvl92") })
+        {
+            if (PlayerPrefs.GetInt("lvl") != level)
+                Play(level);
+            Game.Touch(Game.Stop(tag));
+            Engine.Frame(0.02f);
+            Assert.Contains("camera " + camera + ",", Game.Status());
+            Assert.Equal(RigidbodyConstraints.FreezeAll, Constraints);
+            Assert.False(level == 3 && Marker("pointlvl3_1"));
+            Game.Touch(Game.Stop("larki"));
+            Engine.Frame(0.02f);
+            Assert.Contains("camera rccCam,", Game.Status());
+            Assert.Equal(RigidbodyConstraints.None, Constraints);
+        }
     }
 
     [Theory]
