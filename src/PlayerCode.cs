@@ -602,8 +602,8 @@ public class PlayerCode : MonoBehaviour
                 {
                     slidr.value = 4;
                     fuellvl5 = false;
-                    // Level 5 unfreezes the bus after refuelling. Level 10 below does not, so the
-                    // bus stays frozen after its refuel.
+                    // Level 5 unfreezes the bus after refuelling. Level 10 below leaves that to
+                    // playUI, which frees the bus while no passenger is boarding.
                     gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                 }
             }

@@ -88,6 +88,7 @@ public class GameplayTests : EngineTest
         Game.Touch(Game.Stop("fuel10"));
         Game.Run(4);
         Assert.Equal(4, Game.player.slidr.value);
+        Assert.Equal(RigidbodyConstraints.None, Constraints);
         Assert.True(Marker("pl102") && !Marker("pl101"));
     }
 
