@@ -6,7 +6,7 @@ public class PlayerCode : MonoBehaviour
 {
     int collisions;
     public static float timerCount;
-    Text colision, timer;
+    Text collisionText, timer;
 
     public GameObject losepanel;
 
@@ -17,7 +17,7 @@ public class PlayerCode : MonoBehaviour
     float l2;
     public Slider slidr;
     bool lvl1slider;
-    bool lvl1Cle3ar;
+    bool lvl1Clear;
     bool lvl2Clear;
 
     bool check2lvl;
@@ -31,7 +31,7 @@ public class PlayerCode : MonoBehaviour
 
     float l3, l3_1;
     bool lvl3lrki1, lvl3lrki2;
-    bool finalPOint3;
+    bool finalPoint3;
     public GameObject larkiLvl3, larkiLvl3_1;
 
     bool larki1posLvl3, larki2posLvl3;
@@ -39,7 +39,7 @@ public class PlayerCode : MonoBehaviour
 
     public static bool l3minMap, l3minMap_1;
 
-    Quaternion rotLvl3;
+    Quaternion pointRotation;
 
     bool lvl4p1, lvl4p2, lvl4p3, lvl4Clear;
 
@@ -89,14 +89,14 @@ public class PlayerCode : MonoBehaviour
         l3minMap = false; l3minMap_1 = false;
         level3Clear = false;
         larki1posLvl3 = false; larki2posLvl3 = false;
-        finalPOint3 = false;
+        finalPoint3 = false;
         lvl3lrki1 = false; lvl3lrki2 = false;
         pssngr3 = false;
         pssngr2 = false;
         lvl2LrkiPos = false;
         check2lvl = false;
         lvl2Clear = false;
-        lvl1Cle3ar = false;
+        lvl1Clear = false;
         lvl1slider = false;
         Lvl2Win = false;
         losePnl = false;
@@ -104,25 +104,25 @@ public class PlayerCode : MonoBehaviour
         pssngr1 = false;
         lvl5win = false;
         fuelKaMinMap = false;
-        colision = GameObject.Find("collisions").GetComponent<Text>();
+        collisionText = GameObject.Find("collisions").GetComponent<Text>();
         collisions = 0;
         // The crash limits here must match the thresholds in OnCollisionEnter: levels 1 to 5 allow
         // 5, level 6 allows 3, level 7 and above allow 1. For "lvl" 0 the text reads "0 / 0".
         if (PlayerPrefs.GetInt("lvl") == 0)
         {
-            colision.text = collisions.ToString() + " / 0";
+            collisionText.text = collisions.ToString() + " / 0";
         }
         if (PlayerPrefs.GetInt("lvl") > 0 && PlayerPrefs.GetInt("lvl") <= 5)
         {
-            colision.text = collisions.ToString() + " / 5";
+            collisionText.text = collisions.ToString() + " / 5";
         }
         if (PlayerPrefs.GetInt("lvl") == 6)
         {
-            colision.text = collisions.ToString() + " / 3";
+            collisionText.text = collisions.ToString() + " / 3";
         }
         if (PlayerPrefs.GetInt("lvl") >= 7)
         {
-            colision.text = collisions.ToString() + " / 1";
+            collisionText.text = collisions.ToString() + " / 1";
         }
 
         timer = GameObject.Find("timer").GetComponent<Text>();
@@ -193,7 +193,7 @@ public class PlayerCode : MonoBehaviour
 
             if (PlayerPrefs.GetInt("lvl") > 0 && PlayerPrefs.GetInt("lvl") <= 5)
             {
-                colision.text = collisions.ToString() + " / 5";
+                collisionText.text = collisions.ToString() + " / 5";
                 // The check uses >= and is repeated on every later crash, so SetActive(true) is
                 // called again on a panel that is already open.
                 if (collisions >= 5)
@@ -203,7 +203,7 @@ public class PlayerCode : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("lvl") == 6)
             {
-                colision.text = collisions.ToString() + " / 3";
+                collisionText.text = collisions.ToString() + " / 3";
                 if (collisions >= 3)
                 {
                     losepanel.SetActive(true);
@@ -211,7 +211,7 @@ public class PlayerCode : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("lvl") >= 7)
             {
-                colision.text = collisions.ToString() + " / 1";
+                collisionText.text = collisions.ToString() + " / 1";
                 if (collisions >= 1)
                 {
                     losepanel.SetActive(true);
@@ -270,26 +270,26 @@ public class PlayerCode : MonoBehaviour
             // up, which sets Lvl2Win.
             if ((PlayerPrefs.GetInt("lvl") == 2) && Lvl2Win == true)
             {
-                // rotLvl3 stores the drop point's facing for every level. The spawned walker uses
-                // this facing, so it walks along the point's forward axis.
-                rotLvl3 = other.transform.rotation;
+                // pointRotation stores the drop point's facing for every level. The spawned walker
+                // uses this facing, so it walks along the point's forward axis.
+                pointRotation = other.transform.rotation;
                 lvl2Clear = true;
             }
             if (PlayerPrefs.GetInt("lvl") == 3)
             {
-                rotLvl3 = other.transform.rotation;
-                finalPOint3 = true;
+                pointRotation = other.transform.rotation;
+                finalPoint3 = true;
             }
             if (PlayerPrefs.GetInt("lvl") == 4)
             {
                 // Level 4 reuses lvl2Clear as its "reached the point" flag. The level 4 branch of
                 // Update also needs lvl4p1, lvl4p2 and lvl4p3 to be set.
                 lvl2Clear = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
             if (PlayerPrefs.GetInt("lvl") == 5)
             {
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
                 lvl5win = true;
                 lvl5Point = true;
             }
@@ -297,29 +297,29 @@ public class PlayerCode : MonoBehaviour
             {
                 Debug.Log("complet");
                 lvl6cchk = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
             if (PlayerPrefs.GetInt("lvl") == 7)
             {
                 lvl7chck = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
             // Levels 8 and 9 share lvl7chck with level 7. They stay apart only because Update also
             // checks "lvl".
             if (PlayerPrefs.GetInt("lvl") == 8)
             {
                 lvl7chck = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
             if (PlayerPrefs.GetInt("lvl") == 9)
             {
                 lvl7chck = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
             if (PlayerPrefs.GetInt("lvl") == 10)
             {
                 lvl10Chck = true;
-                rotLvl3 = other.transform.rotation;
+                pointRotation = other.transform.rotation;
             }
 
         }
@@ -448,7 +448,7 @@ public class PlayerCode : MonoBehaviour
             slidr.value = slidr.value + Time.deltaTime;
             if (slidr.value >= 4f)
             {
-                if (lvl1Cle3ar == false)
+                if (lvl1Clear == false)
                 {
                     // "level" only ever goes up. It is raised to this level's number when it is
                     // lower, and a higher saved value is kept.
@@ -457,7 +457,7 @@ public class PlayerCode : MonoBehaviour
                         PlayerPrefs.SetInt("level", 1);
                     }
                     WinPanel.SetActive(true);
-                    lvl1Cle3ar = true;
+                    lvl1Clear = true;
                 }
                 lvl1slider = false;
             }
@@ -470,7 +470,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl2LrkiPos == false)
             {
                 larki2lvl.transform.position = gameObject.transform.position;
-                larki2lvl.transform.rotation = rotLvl3;
+                larki2lvl.transform.rotation = pointRotation;
                 lvl2LrkiPos = true;
             }
             // The walker moves 0.06 units per frame, not per second, so its walking distance
@@ -495,14 +495,14 @@ public class PlayerCode : MonoBehaviour
 
             }
         }
-        if (PlayerPrefs.GetInt("lvl") == 3 && lvl3lrki2 && lvl3lrki1 && finalPOint3)
+        if (PlayerPrefs.GetInt("lvl") == 3 && lvl3lrki2 && lvl3lrki1 && finalPoint3)
         {
             gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
             larkiLvl3.SetActive(true);
             if (larki1posLvl3 == false)
             {
                 larkiLvl3.transform.position = gameObject.transform.position;
-                larkiLvl3.transform.rotation = rotLvl3;
+                larkiLvl3.transform.rotation = pointRotation;
                 larki1posLvl3 = true;
             }
             larkiLvl3.transform.Translate(Vector3.forward * 0.06f);
@@ -515,7 +515,7 @@ public class PlayerCode : MonoBehaviour
                 if (larki2posLvl3 == false)
                 {
                     larkiLvl3_1.transform.position = gameObject.transform.position;
-                    larkiLvl3_1.transform.rotation = rotLvl3;
+                    larkiLvl3_1.transform.rotation = pointRotation;
                     larki2posLvl3 = true;
                 }
                 l3_1 = l3_1 + Time.deltaTime;
@@ -541,7 +541,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl4lrki1b == false)
             {
                 lrkilvl4_1.transform.position = gameObject.transform.position;
-                lrkilvl4_1.transform.rotation = rotLvl3;
+                lrkilvl4_1.transform.rotation = pointRotation;
                 lvl4lrki1b = true;
             }
             lrkilvl4_1.transform.Translate(Vector3.forward * 0.06f);
@@ -554,7 +554,7 @@ public class PlayerCode : MonoBehaviour
                 if (lvl4lrki2b == false)
                 {
                     larkilvl4_2.transform.position = gameObject.transform.position;
-                    larkilvl4_2.transform.rotation = rotLvl3;
+                    larkilvl4_2.transform.rotation = pointRotation;
                     lvl4lrki2b = true;
                 }
                 larkilvl4_2.transform.Translate(Vector3.forward * 0.06f);
@@ -565,7 +565,7 @@ public class PlayerCode : MonoBehaviour
                     if (lvl4lrki3b == false)
                     {
                         lrkilvl4_3.transform.position = gameObject.transform.position;
-                        lrkilvl4_3.transform.rotation = rotLvl3;
+                        lrkilvl4_3.transform.rotation = pointRotation;
                         lvl4lrki3b = true;
                     }
                     lrkilvl4_3.transform.Translate(Vector3.forward * 0.06f);
@@ -614,7 +614,7 @@ public class PlayerCode : MonoBehaviour
                 if (lvl5lrkiutri1 == false)
                 {
                     lvl5lrki1.transform.position = gameObject.transform.position;
-                    lvl5lrki1.transform.rotation = rotLvl3;
+                    lvl5lrki1.transform.rotation = pointRotation;
                     lvl5lrkiutri1 = true;
                 }
                 lvl5lrki1.transform.Translate(Vector3.forward * 0.06f);
@@ -625,7 +625,7 @@ public class PlayerCode : MonoBehaviour
                     if (lvl5lrkiutri2 == false)
                     {
                         lvl5lrki2.transform.position = gameObject.transform.position;
-                        lvl5lrki2.transform.rotation = rotLvl3;
+                        lvl5lrki2.transform.rotation = pointRotation;
                         lvl5lrkiutri2 = true;
                     }
                     lvl5lrki2.transform.Translate(Vector3.forward * 0.06f);
@@ -653,7 +653,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl4lrki3b == false)
             {
                 lvl6lrki.transform.position = gameObject.transform.position;
-                lvl6lrki.transform.rotation = rotLvl3;
+                lvl6lrki.transform.rotation = pointRotation;
                 lvl4lrki3b = true;
             }
             lvl6lrki.transform.Translate(Vector3.forward * 0.06f);
@@ -677,7 +677,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl4lrki3b == false)
             {
                 lvl7lrki.transform.position = gameObject.transform.position;
-                lvl7lrki.transform.rotation = rotLvl3;
+                lvl7lrki.transform.rotation = pointRotation;
                 lvl4lrki3b = true;
             }
             lvl7lrki.transform.Translate(Vector3.forward * 0.06f);
@@ -701,7 +701,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl4lrki3b == false)
             {
                 lvl8lrki.transform.position = gameObject.transform.position;
-                lvl8lrki.transform.rotation = rotLvl3;
+                lvl8lrki.transform.rotation = pointRotation;
                 lvl4lrki3b = true;
             }
             lvl8lrki.transform.Translate(Vector3.forward * 0.05f);
@@ -725,7 +725,7 @@ public class PlayerCode : MonoBehaviour
             if (lvl4lrki1b == false)
             {
                 lvl9lrki1.transform.position = gameObject.transform.position;
-                lvl9lrki1.transform.rotation = rotLvl3;
+                lvl9lrki1.transform.rotation = pointRotation;
                 lvl4lrki1b = true;
             }
             lvl9lrki1.transform.Translate(Vector3.forward * 0.05f);
@@ -736,7 +736,7 @@ public class PlayerCode : MonoBehaviour
                 if (lvl4lrki2b == false)
                 {
                     lvl9lrki2.transform.position = gameObject.transform.position;
-                    lvl9lrki2.transform.rotation = rotLvl3;
+                    lvl9lrki2.transform.rotation = pointRotation;
                     lvl4lrki2b = true;
                 }
                 lvl9lrki2.transform.Translate(Vector3.forward * 0.05f);
@@ -748,7 +748,7 @@ public class PlayerCode : MonoBehaviour
                     if (lvl4lrki3b == false)
                     {
                         lvl9lrki3.transform.position = gameObject.transform.position;
-                        lvl9lrki3.transform.rotation = rotLvl3;
+                        lvl9lrki3.transform.rotation = pointRotation;
                         lvl4lrki3b = true;
                     }
                     lvl9lrki3.transform.Translate(Vector3.forward * 0.05f);
@@ -784,7 +784,7 @@ public class PlayerCode : MonoBehaviour
                 if (lvl4lrki1b == false)
                 {
                     lvl10lrki.transform.position = gameObject.transform.position;
-                    lvl10lrki.transform.rotation = rotLvl3;
+                    lvl10lrki.transform.rotation = pointRotation;
                     lvl4lrki1b = true;
                 }
                 lvl10lrki.transform.Translate(Vector3.forward * 0.05f);
@@ -830,8 +830,7 @@ public class PlayerCode : MonoBehaviour
 
             }
         }
-        string timing = string.Format("{0:00}:{1:00}", minutes, seconds);
-        timer.text = timing;
+        timer.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 
     }
 
