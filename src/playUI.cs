@@ -156,7 +156,7 @@ public class playUI : MonoBehaviour
         ////////////////////////////////////////////////////////////////////////////// minimum map levels finish
         lvl2point1 = false;
         scene = SceneManager.GetActiveScene().name;
-        rb = Bus.gameObject.GetComponent<Rigidbody>();
+        rb = Bus.GetComponent<Rigidbody>();
         // Index i is the level number, so levels, timerArray and posBus need one entry per level
         // index, with index 0 included.
         for (int i = 0; i < levels.Length; i++)

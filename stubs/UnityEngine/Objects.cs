@@ -42,8 +42,6 @@ namespace UnityEngine
                 Add(t);
         }
 
-        public GameObject gameObject => this;
-
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => activeSelf = value;
