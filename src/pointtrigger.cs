@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts trigger exits by tag; point and barrier share the same counter a.
+/// Counts trigger exits by tag; point and barrier exits share the same counter.
 /// </summary>
 public class pointtrigger : MonoBehaviour
 {
-    int a;
+    int exits;
     // Start is called before the first frame update
     void Start()
     {
-        a = 0;
+        exits = 0;
     }
 
     // Update is called once per frame
@@ -21,10 +21,10 @@ public class pointtrigger : MonoBehaviour
     {
        if(other.tag=="point")
        {
-            a=a+1;
+            exits=exits+1;
             // The checks at 8 and 3 run against the shared counter, so barrier exits also push it
             // toward the point threshold.
-            if(a>=8)
+            if(exits>=8)
             {
             }
 
@@ -37,8 +37,8 @@ public class pointtrigger : MonoBehaviour
         }
         if(other.tag == "barrier")
         {
-            a =a+ 1;
-            if(a>=3)
+            exits =exits+ 1;
+            if(exits>=3)
             {
             }
         }

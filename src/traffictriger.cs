@@ -1,16 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns the traffic car on the first time the player enters; the flag a blocks repeat triggers.
+/// Turns the traffic car on the first time the player enters; the ones flag blocks repeat
+/// triggers.
 /// </summary>
 public class traffictriger : MonoBehaviour
 {
-    bool a;
+    bool ones;
     public GameObject car;
     // Start is called before the first frame update
     void Start()
     {
-        a = true;
+        ones = true;
     }
 
     // Update is called once per frame
@@ -21,10 +22,10 @@ public class traffictriger : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (a && other.tag=="Player")
+        if (ones && other.tag=="Player")
         {
             car.SetActive(true);
-            a = false;
+            ones = false;
         }
     }
 }
