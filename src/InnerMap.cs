@@ -14,7 +14,7 @@ public class InnerMap : MonoBehaviour
 
 
 	/// <summary>
-	/// convenience property to gat at the RectTransf~
+	/// convenience property to get at the RectTransform
 	/// </summary>
 	/// <value>The inner map rect.</value>
 	public RectTransform InnerMapRect

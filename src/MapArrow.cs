@@ -8,7 +8,7 @@ public class MapArrow : MonoBehaviour
 
 
 	/// <summary>
-	/// convenience property to gat at the RectTransf~
+	/// convenience property to get at the RectTransform
 	/// </summary>
 	/// <value>The arrow rect.</value>
 	public RectTransform ArrowRect
